@@ -73,11 +73,14 @@ public class GameTests {
 	[Fact]
 	public void A_press_on_a_note_scores_and_a_note_passing_unhit_costs_health() {
 		Song(1);
+		var audio = Find("lagu1level1").GetComponent<AudioSource>();
+		Assert.Equal(0.2f, audio.volume);
 		Play("wait 0.98", "press 1");
 		Assert.Equal((1, 2), (scorelevel.score, scorecombo.combo));
 		Assert.Equal(1.05f, Darah.darah, 3);
-		Assert.Equal(1.2f, volumeupnote.penambahvolume, 3);
-		Play("wait 0.98", "tap 2");
+		Play("wait 0.02");
+		Assert.Equal(1f, audio.volume);
+		Play("wait 0.96", "tap 2");
 		Assert.Equal(3, scorelevel.score);
 		Play("wait 1.5");
 		Assert.Equal(1f, Darah.darah, 3);
