@@ -273,7 +273,7 @@ public class host {
 						if (beda.Count > 0) output.WriteLine(g.name + ": " + string.Join(", ", beda));
 						layar[g] = baru;
 				}
-				if (Darah.darah != darah && loads > 0 && Engine.objects.Any(g => g.GetComponent<Darah>() != null)) {
+				if (Darah.darah != darah && Engine.objects.Any(g => g.GetComponent<Darah>() != null)) {
 						darah = Darah.darah;
 						output.WriteLine("darah " + Angka(darah));
 				}

@@ -159,7 +159,6 @@ namespace UnityEngine {
 
 		// Destroys the current scene's objects and builds scene i; its objects wake once all are built.
 		public static void Load(int i) {
-			foreach (var g in objects) g.destroyed = true;
 			objects.Clear();
 			coroutines.Clear();
 			touching.Clear();
@@ -200,7 +199,7 @@ namespace UnityEngine {
 
 		// OnTriggerEnter2D on both objects' scripts for each pair of live colliders that began to overlap.
 		static void Triggers() {
-			var live = objects.Where(g => g.Live).SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
+			var live = objects.SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.Live).ToList();
 			var now = new List<(Collider2D, Collider2D)>();
 			for (int i = 0; i < live.Count; i++)
 				for (int j = i + 1; j < live.Count; j++)
@@ -209,7 +208,7 @@ namespace UnityEngine {
 				foreach (var m in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(m, "OnTriggerEnter2D", b);
 				foreach (var m in b.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(m, "OnTriggerEnter2D", a);
 			}
-			touching = now.Where(p => p.Item1.gameObject.Live && p.Item1.enabled && p.Item2.gameObject.Live && p.Item2.enabled).ToHashSet();
+			touching = now.Where(p => p.Item1.Live && p.Item2.Live).ToHashSet();
 		}
 
 		static void Flush() {

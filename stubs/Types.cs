@@ -90,6 +90,7 @@ namespace UnityEngine {
 	// A box of this size around the object's position.
 	public class Collider2D : Behaviour {
 		public Vector3 size = new Vector3(1, 1, 0);
+		internal bool Live => gameObject.Live && enabled;
 
 		internal bool Overlaps(Collider2D o) =>
 			Math.Abs(transform.position.x - o.transform.position.x) * 2 < size.x + o.size.x &&
