@@ -26,11 +26,7 @@ public class host {
 				Engine.Reset();
 				Scene("splash", () => Obj("splash").AddComponent<splashscreen>().nextscene = "mainmenu");
 				Scene("mainmenu", MainMenu);
-				Scene("gameplay", () => {
-						var g = Obj("loading");
-						g.AddComponent<mainmenuaktiflevelberapa>();
-						g.AddComponent<splashscreen>().nextscene = "lagu1";
-				});
+				Scene("gameplay", () => Obj("loading").AddComponent<splashscreen>().nextscene = "lagu1");
 				Scene("lagu1", Lagu1);
 				Scene("latihan", Latihan);
 		}

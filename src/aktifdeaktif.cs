@@ -4,14 +4,10 @@ using System.Collections;
 public class aktifdeaktif : MonoBehaviour {
 
 		/// <summary>
-		/// Each enable flips Darah.asalpencet. notekebawah sets it to false when a note is hit.
+		/// Each enable sets Darah.asalpencet to true. notekebawah sets it to false when a note is hit.
 		/// </summary>
 		void OnEnable(){
-				if (Darah.asalpencet == false) {
-						Darah.asalpencet = true;
-				} else {
-						Darah.asalpencet = false;
-				}
+				Darah.asalpencet = true;
 				StopCoroutine ("matikan");
 				StartCoroutine ("matikan");
 		}

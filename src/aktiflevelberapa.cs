@@ -7,7 +7,8 @@ public class aktiflevelberapa : MonoBehaviour {
 	
 		void Awake(){
 				// Only the object whose levelberapa matches the chosen level survives.
-				if(levelberapa != mainmenuaktiflevelberapa.levelberapa)
+				// Read from the key bintangselectlevel saves, as no Start has run yet.
+				if(levelberapa != PlayerPrefs.GetString ("levelberapa"))
 					Destroy(this.gameObject);
 		}
 		// Use this for initialization

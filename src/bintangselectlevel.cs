@@ -38,9 +38,8 @@ public class bintangselectlevel : MonoBehaviour {
 				notetotal = PlayerPrefs.GetFloat ("notetotal"+scorelevelberapa, notetotal);
 
 				//Persen untuk bar atau poin lainya
-				persen = (noteterkena / notetotal) * 100;
-				// Rounds to two places, e.g. 7 of 9 notes gives 77.78. With nothing saved both
-				// counts are 0, so persen is NaN.
+				persen = notetotal > 0 ? (noteterkena / notetotal) * 100 : 0;
+				// Rounds to two places, e.g. 7 of 9 notes gives 77.78. With nothing saved it is 0.
 				persenfinal = Math.Round(persen, 2);
 
 
@@ -88,8 +87,8 @@ public class bintangselectlevel : MonoBehaviour {
 
 		public void CHANGESCENE(){
 				StartCoroutine ("ganti");
-				// Saved before the delayed load. mainmenuaktiflevelberapa.Start reads this key in
-				// the next scene.
+				// Saved before the delayed load. aktiflevelberapa.Awake reads this key in the song
+				// scene.
 				PlayerPrefs.SetString ("levelberapa", scorelevelberapa);
 				AdmobMIRETRA_Interstitial._showInterstitialImmediately ();
 		}

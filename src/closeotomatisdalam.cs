@@ -10,8 +10,12 @@ public class closeotomatisdalam : MonoBehaviour {
 		public bool TEXTUI;
 		// Use this for initialization
 		void OnEnable () {
-				// Kept so the count restores after reaching 0.
-				berapadetiksave = berapadetik;
+				// Kept on the first enable so the count restores after reaching 0, or after a
+				// countdown cut short by a disable.
+				if(berapadetiksave == 0){
+						berapadetiksave = berapadetik;
+				}
+				berapadetik = berapadetiksave;
 				if(TEXTUI == true){
 						text = GetComponent<Text>();
 				}

@@ -40,9 +40,8 @@ public class scorepalsu : MonoBehaviour {
 		noteterkena = scorelevel.noteterkena;
 		notetotal = scorelevel.notetotal;
 
-		// Divides by the saved best total; with notetotal 0 this gives infinity or NaN. Example:
-		// 45 hit of 60 gives 75.
-		persen = scorelevel.noteterkenasekarang/scorelevel.notetotal*100;
+		// Divides by the saved best total, 0 while none is saved. Example: 45 hit of 60 gives 75.
+		persen = scorelevel.notetotal > 0 ? scorelevel.noteterkenasekarang/scorelevel.notetotal*100 : 0;
 		persenfinal = System.Math.Round(persen ,2);
 
 		if(scorehighscore)

@@ -54,13 +54,14 @@ public class GameTests {
 		Assert.Contains("persen2: \"77.78 %\"", output);
 		Assert.Contains("bintang2: fill 0.778", output);
 		Assert.Contains("clear2: shown", output);
-		Assert.Contains("persen1: \"NaN %\"", output);
+		Assert.Contains("persen1: \"0 %\"", output);
+		Assert.Contains("bintang1: fill 0\n", output);
 		Assert.DoesNotContain("clear1: shown", output);
 	}
 
 	[Fact]
 	public void Choosing_a_level_keeps_its_song_at_its_pitch_and_speed() {
-		Play("wait 2");
+		Play("wait 2.1");
 		Assert.Contains("interstitial ad would show", Play("click lagu1level3"));
 		Assert.Contains("scene gameplay", Play("wait 0.5"));
 		Assert.Contains("scene lagu1", Play("wait 2"));
@@ -178,7 +179,7 @@ public class GameTests {
 
 	[Fact]
 	public void Highscore_saves_per_song_and_best_counts_only_once_finished() {
-		mainmenuaktiflevelberapa.levelberapa = "lagu1level2";
+		PlayerPrefs.SetString("levelberapa", "lagu1level2");
 		Engine.Load(3);
 		Engine.Step();
 		scorelevel.score = 7;
@@ -193,10 +194,8 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void An_empty_press_is_a_miss_every_other_time() {
+	public void Each_empty_press_is_a_miss() {
 		Song(1);
-		Play("tap 4", "wait 0.2");
-		Assert.Equal(0.9f, Darah.darah, 3);
 		Play("tap 4", "wait 0.2");
 		Assert.Equal(0.9f, Darah.darah, 3);
 		Play("tap 4", "wait 0.2");
