@@ -37,8 +37,7 @@ public class scorelevel : MonoBehaviour {
 		logicnya = 0;
 		SUDAHAKTIF =false;
 
-		// Only the current-song total is kept across enables when it is zero; a positive count is
-		// cleared here.
+		// The current song's total count starts again from 0.
 		if(notetotalsekarang>0)//loadcounter
         {
 			notetotalsekarang =0;
