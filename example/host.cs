@@ -246,7 +246,7 @@ public class host {
 						b.klik();
 						Engine.Step();
 				} else if (kata[0] == "wait" && float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float s)) {
-						for (int i = (int)Math.Round(s * 60); i > 0 && !Engine.quit; i--) Engine.Step();
+						for (int i = (int)Math.Round(s / Engine.frameTime); i > 0 && !Engine.quit; i--) Engine.Step();
 				} else {
 						output.WriteLine("unknown command: " + line);
 				}
